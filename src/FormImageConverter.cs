@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace VelleRo
+{
+    public partial class FormImageConverter : Form
+    {
+        public FormImageConverter(string firstImagePath)
+        {
+        }
+    }
+}

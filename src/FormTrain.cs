@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace VelleRo
+{
+    public partial class FormTrain : Form
+    {
+    }
+}
