@@ -335,6 +335,8 @@ namespace VelleRo
                 Save();
                 var path = _paths[lbFiles.SelectedIndex];
                 _crrPath = path;
+                // No image until this one loads, so a failed load saves nothing under its name.
+                _img = null;
                 if (path == "")
                     return;
                 lblCrrFile.Text = path;

@@ -1,5 +1,7 @@
 using LotusAPI;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -18,6 +20,7 @@ namespace VelleRo
         private List<Point2f> _keyPoints = new List<Point2f>();
 
         public string ClassName { get; set; } = "";
+        [JsonConverter(typeof(BoxConverter))]
         public RectangleF ROI { get; set; }
         public List<Point2f> Contour { get; set; } = new List<Point2f>();
         public List<Point2f> KeyPoints
@@ -67,5 +70,18 @@ namespace VelleRo
             Contour = Contour?.Select(p => new Point2f(p.X * sx, p.Y * sy)).ToList(),
             KeyPoints = KeyPoints.Select(p => new Point2f(p.X * sx, p.Y * sy)).ToList(),
         };
+    }
+
+    /// <summary>Writes a box as its X, Y, Width and Height only.</summary>
+    public class BoxConverter : JsonConverter<RectangleF>
+    {
+        public override void WriteJson(JsonWriter writer, RectangleF r, JsonSerializer serializer) =>
+            serializer.Serialize(writer, new { r.X, r.Y, r.Width, r.Height });
+
+        public override RectangleF ReadJson(JsonReader reader, Type objectType, RectangleF existingValue, bool hasExistingValue, JsonSerializer serializer)
+        {
+            var o = JObject.Load(reader);
+            return new RectangleF((float)o["X"], (float)o["Y"], (float)o["Width"], (float)o["Height"]);
+        }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for the settings part of LotusAPI, the vendor's vision library (not served by any
 // registry): named, typed properties, a settings base class that raises PropertyChangedEvent and
 // presents its properties to a PropertyGrid by name and type, and a JSON file binding.
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections;
@@ -107,7 +109,10 @@ namespace LotusAPI.Settings
             _changed?.Invoke(this, p);
         }
 
-        public Json ToJson() => new Json(new JObject(Properties.Select(p => new JProperty(p.Name, p.Value == null ? null : JToken.FromObject(p.Value)))));
+        private static readonly Newtonsoft.Json.JsonSerializer _json = Newtonsoft.Json.JsonSerializer.CreateDefault(new JsonSerializerSettings { Converters = { new StringEnumConverter() } });
+
+        /// <summary>The values by name; enumerations by their names.</summary>
+        public Json ToJson() => new Json(new JObject(Properties.Select(p => new JProperty(p.Name, p.Value == null ? null : JToken.FromObject(p.Value, _json)))));
 
         /// <summary>Takes the values of the properties the document names, without raising events.</summary>
         public void FromJson(Json doc)
