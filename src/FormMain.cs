@@ -1446,6 +1446,15 @@ Operation
         }
 
         /// <summary>
+        /// Menus answer their mnemonics only with Alt, as on Windows. Mono's menu strips answer them
+        /// without it, which took the hotkeys E, F, H, T and V.
+        /// </summary>
+        protected override bool ProcessMnemonic(char charCode)
+        {
+            return (ModifierKeys & Keys.Alt) == Keys.Alt && base.ProcessMnemonic(charCode);
+        }
+
+        /// <summary>
         /// Digit keys are swallowed in the file list so they select classes instead of jumping the
         /// list by typed prefix.
         /// </summary>

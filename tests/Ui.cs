@@ -98,6 +98,9 @@ namespace VelleRo.Tests
         public static T Get<T>(object o, string field) =>
             (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
+        public static void Set(object o, string field, object value) =>
+            o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, value);
+
         public static object Call(object o, string method, params object[] args)
         {
             try

@@ -135,7 +135,9 @@ namespace LotusAPI.Settings
             public override bool IsReadOnly => false;
             public override Type PropertyType => _p.Type;
             public override bool CanResetValue(object component) => false;
-            public override object GetValue(object component) => _p.Value;
+            // A list is handed out as a copy, so that a collection editor's changes come back
+            // through SetValue and raise the change.
+            public override object GetValue(object component) => _p.Value is IList ? Activator.CreateInstance(_p.Type, _p.Value) : _p.Value;
             public override void ResetValue(object component) { }
             public override void SetValue(object component, object value) => _p.Value = value;
             public override bool ShouldSerializeValue(object component) => false;

@@ -1,6 +1,8 @@
 // Stand-in for the dialogs of LotusAPI, the vendor's vision library (not served by any registry):
 // a help text window, an object editor (a PropertyGrid with OK/Cancel) and a modal progress window
 // that runs a piece of work off the UI thread.
+using LotusAPI.Settings;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Drawing;
 using System.Threading.Tasks;
@@ -48,6 +50,17 @@ namespace LotusAPI.Controls.Dialogs
             Controls.Add(bar);
             AcceptButton = ok;
             CancelButton = cancel;
+            // Cancel gives the settings back the values they had, raising their changes.
+            var before = (obj as SettingsBase)?.ToJson();
+            FormClosed += (s, e) =>
+            {
+                if (before == null || DialogResult == DialogResult.OK)
+                    return;
+                var now = ((SettingsBase)obj).ToJson();
+                foreach (var p in ((SettingsBase)obj).Properties)
+                    if (!JToken.DeepEquals(before[p.Name].Token, now[p.Name].Token))
+                        p.Value = before[p.Name].Token.ToObject(p.Type);
+            };
         }
     }
 
