@@ -425,6 +425,7 @@ namespace VelleRo
             this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
             this.closeToolStripMenuItem.Size = new System.Drawing.Size(225, 22);
             this.closeToolStripMenuItem.Text = "&Close";
+            this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
             // 
             // viewToolStripMenuItem
             // 
@@ -460,6 +461,7 @@ namespace VelleRo
             this.cloneModelToolStripMenuItem.Name = "cloneModelToolStripMenuItem";
             this.cloneModelToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.cloneModelToolStripMenuItem.Text = "&Clone model";
+            this.cloneModelToolStripMenuItem.Click += new System.EventHandler(this.cloneModelToolStripMenuItem_Click);
             // 
             // toolsToolStripMenuItem
             // 

@@ -762,13 +762,7 @@ namespace VelleRo
                     case Keys.M:
                         if (ModifierKeys == Keys.Control)
                         {
-                            _modelROI = null;//clear model mode
-                            _mouse_mode = MouseMode.NONE;
-                            Logger.Warn("Model removed");
-                            // Ctrl+M takes the selected object as the clone model. With nothing
-                            // selected it just clears model mode.
-                            _modelROI = _crrObjROI;
-                            Logger.Info("ModelClone: Model selected => Alt+Left_Drag to define clone vector");
+                            SelectCloneModel();
                         }
                         break;
                     case Keys.Delete:
@@ -862,6 +856,24 @@ namespace VelleRo
                 Logger.Error(err.Message);
             }
             iv.Render();
+        }
+        private void SelectCloneModel()
+        {
+            _modelROI = null;//clear model mode
+            _mouse_mode = MouseMode.NONE;
+            Logger.Warn("Model removed");
+            // Ctrl+M takes the selected object as the clone model. With nothing
+            // selected it just clears model mode.
+            _modelROI = _crrObjROI;
+            Logger.Info("ModelClone: Model selected => Alt+Left_Drag to define clone vector");
+        }
+        private void cloneModelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SelectCloneModel();
+        }
+        private void closeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
         }
         private void SetClass(int idx) {
             try {
