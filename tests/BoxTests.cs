@@ -9,8 +9,11 @@ namespace VelleRo.Tests
 {
     public class BoxTests
     {
-        public static void Click(FormMain f, MouseButtons button, float x, float y) =>
-            Ui.Call(f, "iv_MouseClick", null, new FastImageView.MouseEventArgs { Button = button, LocationF = new PointF(x, y), Location = Point.Round(new PointF(x, y)) });
+        /// <summary>A mouse event of the image view at an image point, as the view raises it.</summary>
+        public static void Mouse(FormMain f, string handler, MouseButtons button, float x, float y) =>
+            Ui.Call(f, handler, null, new FastImageView.MouseEventArgs { Button = button, LocationF = new PointF(x, y), Location = Point.Round(new PointF(x, y)) });
+
+        public static void Click(FormMain f, MouseButtons button, float x, float y) => Mouse(f, "iv_MouseClick", button, x, y);
 
         [Fact]
         public void ARectangleSelectionIsAddedSnappedAndCanBeDeletedAndBroughtBack() => Ui.Run(() =>
