@@ -93,6 +93,22 @@ namespace VelleRo.Tests
             return shown;
         }
 
+        /// <summary>Runs the action on the next window of type T once it shows, then closes it.</summary>
+        public static void Handle<T>(Action<T> action) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null)
+                    return;
+                timer.Dispose();
+                action(f);
+                f.Close();
+            };
+            timer.Start();
+        }
+
         public static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         public static T Get<T>(object o, string field) =>
