@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -30,6 +32,45 @@ namespace VelleRo.Tests
                 Assert.Equal(new[] { "1.png", "2.png", "3.png" }, pngs);
                 using (var png = new Bitmap(Path.Combine(dir, "3.png")))
                     Assert.Equal(new Size(80, 60), png.Size);
+            }
+        });
+    
+        [Fact]
+        public void TrainingRunsTrainPyAndReportsItsExitCode() => Ui.Run(() =>
+        {
+            var dir = Data.Folder("1.png");
+            File.WriteAllText(Path.Combine(dir, "1.json"), ExportTests.Labels);
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs/python")))
+                root = Path.GetDirectoryName(root);
+            Environment.SetEnvironmentVariable("PYTHONPATH", Path.Combine(root, "stubs/python"));
+            using (var f = Ui.NewMainForm())
+            {
+                SettingsTests.SetClasses("person");
+                Global.Settings.Epoch.Value = 3;
+                FolderTests.Open(f, dir);
+                var outDir = ExportTests.Export(f, out _);
+                string log = null;
+                Process withoutTrainPy = null;
+                Ui.Handle<FormTrain>(t =>
+                {
+                    Ui.Get<TextBox>(t, "tb_Python").Text = "python3";
+                    Ui.Get<TextBox>(t, "tb_Dir").Text = dir;
+                    Ui.Get<Button>(t, "bt_Train").PerformClick();
+                    withoutTrainPy = Ui.Get<Process>(t, "_process");
+                    Ui.Get<TextBox>(t, "tb_Dir").Text = outDir;
+                    Ui.Get<Button>(t, "bt_Train").PerformClick();
+                    var view = Ui.Get<Control>(t, "logView1");
+                    for (int i = 0; i < 300 && !view.Text.Contains("exit code"); i++)
+                        Ui.Pump();
+                    log = view.Text;
+                });
+                Ui.Get<ToolStripMenuItem>(f, "trainModelToolStripMenuItem").PerformClick();
+                Assert.Null(withoutTrainPy);
+                Assert.Contains("No train.py", log);
+                Assert.Contains("Epoch 3/3", log);
+                Assert.Contains("exit code 0", log);
+                Assert.True(File.Exists(Path.Combine(outDir, "result/train/weights/best.pt")));
             }
         });
     }
