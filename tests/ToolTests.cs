@@ -73,5 +73,32 @@ namespace VelleRo.Tests
                 Assert.True(File.Exists(Path.Combine(outDir, "result/train/weights/best.pt")));
             }
         });
+    
+        [Fact]
+        public void AssistAndTheInferenceTestFindTheBrightSquare() => Ui.Run(() =>
+        {
+            var dir = Data.Folder("1.png");
+            using (var f = Ui.NewMainForm())
+            {
+                SettingsTests.SetClasses("box", "other");
+                FolderTests.Open(f, dir);
+                Ui.Call(f, "btAssist_Click", null, EventArgs.Empty);
+                var o = FolderTests.Objects(f).Single();
+                Assert.Equal("box", o.ClassName);
+                Assert.All(o.Contour, p => Assert.True((p.X == 20 || p.X == 40 || p.Y == 20 || p.Y == 40) && p.X >= 20 && p.X <= 40 && p.Y >= 20 && p.Y <= 40, p.ToString()));
+                o.CalcROI();
+                Assert.Equal(new RectangleF(20, 20, 20, 20), o.ROI);
+
+                string result = null;
+                Ui.Handle<FormInferenceTest>(t =>
+                {
+                    Ui.Get<TextBox>(t, "tb_Path").Text = Path.Combine(dir, "1.png");
+                    Ui.Get<Button>(t, "bt_Run").PerformClick();
+                    result = Ui.Get<Label>(t, "lbl_Result").Text;
+                });
+                Ui.Get<ToolStripMenuItem>(f, "evaluateToolStripMenuItem").PerformClick();
+                Assert.Equal("1 object(s)", result);
+            }
+        });
     }
 }
