@@ -590,7 +590,7 @@ namespace VelleRo
                 {
                     // The pending rectangle is only drawn once it passes the same 256 px² minimum
                     // used when selecting.
-                    if (_crrROI.Width * _crrROI.Height > 256)
+                    if (_crrROI.Width * _crrROI.Height >= 256)
                     {
                         c.DrawRectangle(_crrROI, Color.Magenta, 1);
                     }

@@ -74,6 +74,7 @@ namespace VelleRo
             }
             catch (Exception err)
             {
+                _process = null;
                 Log(LogLevel.Error, err.Message);
                 Logger.Error(err.Message);
             }

@@ -52,7 +52,7 @@ namespace VelleRo
                 if (format == ExportFormatEnum.YOLO_OBB)
                     pts = o.ContourLength >= 4 ? o.Contour.Take(4) : o.OBB.GetCorners();
                 else if (format == ExportFormatEnum.YOLO_SEG)
-                    pts = o.Contour;
+                    pts = o.ContourLength > 0 ? o.Contour : o.OBB.GetCorners();
                 else
                 {
                     o.CalcROI();

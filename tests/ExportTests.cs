@@ -47,9 +47,10 @@ namespace VelleRo.Tests
                 Assert.Contains("yolov8n.pt", train);
                 Assert.Contains("port=8080", File.ReadAllText(Path.Combine(outDir, "run.py")));
 
+                SettingsTests.SetClasses("Car", "person", "truck");
                 Global.Settings.ExportFormat.Value = ExportFormatEnum.YOLO_SEG;
                 outDir = Export(f, out message);
-                Assert.Equal("1 0.25 0.2 0.75 0.2 0.5 0.6\n", File.ReadAllText(Directory.GetFiles(Path.Combine(outDir, "datasets/labels/train"))[0]).Replace("\r", ""));
+                Assert.Equal("1 0.25 0.2 0.75 0.2 0.5 0.6\n2 0 0 1 0 1 1 0 1\n", File.ReadAllText(Directory.GetFiles(Path.Combine(outDir, "datasets/labels/train"))[0]).Replace("\r", ""));
                 Assert.Contains("yolov8n-seg.pt", File.ReadAllText(Path.Combine(outDir, "train.py")));
             }
         });

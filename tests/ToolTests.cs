@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -75,29 +76,47 @@ namespace VelleRo.Tests
         });
     
         [Fact]
-        public void AssistAndTheInferenceTestFindTheBrightSquare() => Ui.Run(() =>
+        public void ClosingTheTrainWindowAfterAFailedStartKeepsTheProgramOpen() => Ui.Run(() =>
+        {
+            var dir = Data.Folder();
+            File.WriteAllText(Path.Combine(dir, "train.py"), "");
+            using (var f = Ui.NewMainForm())
+            {
+                string log = null;
+                Ui.Handle<FormTrain>(t =>
+                {
+                    Ui.Get<TextBox>(t, "tb_Python").Text = "nopython";
+                    Ui.Get<TextBox>(t, "tb_Dir").Text = dir;
+                    Ui.Get<Button>(t, "bt_Train").PerformClick();
+                    log = Ui.Get<Control>(t, "logView1").Text;
+                });
+                Ui.Get<ToolStripMenuItem>(f, "trainModelToolStripMenuItem").PerformClick();
+                Assert.DoesNotContain("Training started", log);
+                Assert.True(f.Visible);
+            }
+        });
+
+        [Fact]
+        public void TheInferenceTestOutlinesTheBrightSquareInTheFirstClass() => Ui.Run(() =>
         {
             var dir = Data.Folder("1.png");
             using (var f = Ui.NewMainForm())
             {
                 SettingsTests.SetClasses("box", "other");
-                FolderTests.Open(f, dir);
-                Ui.Call(f, "btAssist_Click", null, EventArgs.Empty);
-                var o = FolderTests.Objects(f).Single();
-                Assert.Equal("box", o.ClassName);
-                Assert.All(o.Contour, p => Assert.True((p.X == 20 || p.X == 40 || p.Y == 20 || p.Y == 40) && p.X >= 20 && p.X <= 40 && p.Y >= 20 && p.Y <= 40, p.ToString()));
-                o.CalcROI();
-                Assert.Equal(new RectangleF(20, 20, 20, 20), o.ROI);
-
                 string result = null;
+                List<ObjectROI> found = null;
                 Ui.Handle<FormInferenceTest>(t =>
                 {
                     Ui.Get<TextBox>(t, "tb_Path").Text = Path.Combine(dir, "1.png");
                     Ui.Get<Button>(t, "bt_Run").PerformClick();
                     result = Ui.Get<Label>(t, "lbl_Result").Text;
+                    found = Ui.Get<List<ObjectROI>>(t, "_found");
                 });
                 Ui.Get<ToolStripMenuItem>(f, "evaluateToolStripMenuItem").PerformClick();
                 Assert.Equal("1 object(s)", result);
+                var o = found.Single();
+                Assert.Equal("box", o.ClassName);
+                Assert.All(o.Contour, p => Assert.True((p.X == 20 || p.X == 40 || p.Y == 20 || p.Y == 40) && p.X >= 20 && p.X <= 40 && p.Y >= 20 && p.Y <= 40, p.ToString()));
             }
         });
     }

@@ -1,5 +1,5 @@
-# Stand-in for PyTorch, which cannot be installed here: only what the exported train.py and run.py
-# call. There is no CUDA device.
+# Stand-in for PyTorch: the exported train.py and run.py call only three of its functions, while the
+# registry's package for x86 brings gigabytes of CUDA libraries, and there is no CUDA device here.
 from . import multiprocessing
 
 

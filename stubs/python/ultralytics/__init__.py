@@ -1,4 +1,6 @@
-# Stand-in for Ultralytics, the YOLO training framework, which cannot be installed here. YOLO(weights)
+# Stand-in for Ultralytics, the YOLO training framework. The exported train.py starts from pretrained
+# weights (yolov8{n,s,m,l,x}{,-obb,-seg,-pose}.pt), which Ultralytics downloads from its maker's
+# site; that site cannot be reached here, so a real training cannot start. YOLO(weights)
 # .train(...) trains nothing: it reads the data set file it is given, counts the train and val
 # images, prints one line per epoch, and writes <project>/train/weights/best.pt as a placeholder.
 import os
