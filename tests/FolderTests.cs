@@ -38,8 +38,7 @@ namespace VelleRo.Tests
         {
             using (var f = Ui.NewMainForm())
             {
-                Ui.Answer((string)null);
-                Ui.Get<ToolStripMenuItem>(f, "openDirectoryToolStripMenuItem").PerformClick();
+                Open(f, null);
                 Assert.Empty(Ui.Get<ListBox>(f, "lbFiles").Items);
                 Assert.Null(Global.Settings.Serializer);
             }
