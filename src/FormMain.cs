@@ -709,10 +709,10 @@ namespace VelleRo
                         }
                         break;
                     case Keys.A:
-                        if (Global.IsYoloSeg || Global.IsYoloSegPose)
+                        if (Global.IsYoloSeg || (Global.IsYoloSegPose && _crrContour.Count < 3))
                         {
-                            // In seg and seg-pose modes only the contour is checked, so the
-                            // keypoint and OBB branches below are never reached for those modes.
+                            // Both modes need a contour; a valid one in seg-pose mode goes on to
+                            // the keypoint check below.
                             if (_crrContour.Count < 3)
                                 throw new Exception("Invalid contour");
                         }
@@ -1299,7 +1299,8 @@ namespace VelleRo
                         var hsv_h = (double)Global.Settings.HSV_H;
                         var hsv_s = (double)Global.Settings.HSV_S;
                         var hsv_v = (double)Global.Settings.HSV_V;
-                        yml.AppendLine(
+                        // Invariant, so that fractions keep their decimal point in any locale.
+                        yml.AppendLine(FormattableString.Invariant(
                             $@"
 import os
 import torch
@@ -1320,7 +1321,7 @@ def train():
 
 if __name__ == '__main__':
     train()
-");
+"));
                         File.WriteAllText(dir + "/train.py", yml.ToString());
 
                         yml = new StringBuilder();

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -32,7 +33,12 @@ namespace VelleRo.Tests
                 SettingsTests.SetClasses("Car", "person");
                 Global.Settings.Epoch.Value = 7;
                 FolderTests.Open(f, dir);
-                var outDir = Export(f, out var message);
+                // A locale with a decimal comma.
+                var culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                string outDir, message;
+                try { outDir = Export(f, out message); }
+                finally { CultureInfo.CurrentCulture = culture; CultureInfo.DefaultThreadCurrentCulture = null; }
                 Assert.Equal("Export done!\nTotal train item: 4\nTotal eval item: 1", message);
                 string[] Files(string sub) => Directory.GetFiles(Path.Combine(outDir, "datasets", sub)).Select(Path.GetFileName).ToArray();
                 Assert.Equal(4, Files("images/train").Length);
@@ -44,6 +50,7 @@ namespace VelleRo.Tests
                 Assert.Equal("1 0.5 0.4 0.5 0.4\n", File.ReadAllText(Path.Combine(outDir, "datasets/labels/val", Files("labels/val")[0])).Replace("\r", ""));
                 var train = File.ReadAllText(Path.Combine(outDir, "train.py"));
                 Assert.Contains("epochs=7", train);
+                Assert.Contains("scale=0.5,", train);
                 Assert.Contains("yolov8n.pt", train);
                 Assert.Contains("port=8080", File.ReadAllText(Path.Combine(outDir, "run.py")));
 

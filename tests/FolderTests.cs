@@ -45,9 +45,10 @@ namespace VelleRo.Tests
         });
 
         [Fact]
-        public void LabelsAreStoredRelativeAndComeBackInPixels() => Ui.Run(() =>
+        public void LabelsAreStoredRelativeAndComeBackInPixelsAndAnImageThatFailsToLoadGetsNone() => Ui.Run(() =>
         {
-            var dir = Data.Folder("1.png", "2.png");
+            var dir = Data.Folder("1.png", "3.png");
+            File.WriteAllText(Path.Combine(dir, "2.png"), "not an image");
             using (var f = Ui.NewMainForm())
             {
                 Open(f, dir);
@@ -57,8 +58,11 @@ namespace VelleRo.Tests
                 Assert.Equal("Relative", (string)json["ROIFormat"]);
                 Assert.Equal(0.25, (double)json["ROIs"][0]["ROI"]["X"], 4);
                 Assert.Equal(0.4, (double)json["ROIs"][0]["ROI"]["Height"], 4);
+                Ui.Key(f, Keys.E);
                 Assert.Empty(Objects(f));
+                Assert.False(File.Exists(Path.Combine(dir, "2.json")));
 
+                Ui.Key(f, Keys.Q);
                 Ui.Key(f, Keys.Q);
                 var roi = Objects(f).Single().ROI;
                 Assert.Equal(20, roi.X, 3);

@@ -85,6 +85,7 @@ namespace VelleRo.Tests
             using (var f = Open(ExportFormatEnum.YOLO_POSE))
             {
                 Polygon(f, 100, 100, 140, 100, 140, 120, 100, 120);
+                Ui.Hold(Keys.Shift, () => Polygon(f, 110, 110));
                 Ui.Key(f, Keys.A);
                 Click(f, MouseButtons.Middle, 120, 110);
                 Ui.Key(f, Keys.M, Keys.Control);
