@@ -121,8 +121,7 @@ namespace VelleRo
                 if (c == null)
                     return;
 
-                StringFormat sf = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center };
-                using (StringFormat fmt = sf)
+                using (StringFormat fmt = new StringFormat() { Alignment = StringAlignment.Near, LineAlignment = StringAlignment.Center })
                 {
                     using (SolidBrush br = new SolidBrush(c.Color))
                     {
@@ -285,7 +284,7 @@ namespace VelleRo
         {
             try
             {
-                var task = Task.Run(() =>
+                var obj_stat = await Task.Run(() =>
                 {
                     var totalStat = new Dictionary<string, int>();
                     foreach (var p in _paths)
@@ -301,13 +300,10 @@ namespace VelleRo
                     }
                     return totalStat;
                 });
-                await task;
-                var obj_stat = task.Result;
 
                 DataTable dt = new DataTable();
                 dt.Columns.Add("CLASS", typeof(string));
                 dt.Columns.Add("COUNT", typeof(int));
-                var sum = obj_stat.Sum(x => x.Value);
                 foreach (var obj_class in (List<ObjectClass>)Global.Settings.ObjectClasses)
                 {
                     // Adds a zero entry so each configured class appears even with no labels.
@@ -652,7 +648,6 @@ namespace VelleRo
             if (_crrPath == "")
                 return;
             Utils.SaveAnnoation(_crrPath, _img, _objROIs);
-            return;
         }
         private void iv_KeyUp(object sender, KeyEventArgs e)
         {
@@ -660,7 +655,6 @@ namespace VelleRo
 
         private void ClearROISelection()
         {
-            _crrObjROI = null;
             _crrObjROI = null;
             _crrContour = new List<Point2f>();
             _crrKeyPoints = new List<Point2f>();
@@ -1129,7 +1123,7 @@ namespace VelleRo
                 Logger.Error(err.Message);
                 Logger.Trace(err.StackTrace);
             }
-            this.iv.Render();
+            iv.Render();
         }
 
         private void iv_MouseUp(FastImageView sender, FastImageView.MouseEventArgs e)
