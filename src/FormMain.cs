@@ -141,8 +141,8 @@ namespace VelleRo
         void SetupObjClassList() {
             // setup current class list
             cbb_CrrClass.Items.Clear();
-            var colors = Global.Settings.ObjectClasses.Value as List<ObjectClass>;
-            cbb_CrrClass.Items.AddRange(colors.ToArray());
+            var classes = Global.Settings.ObjectClasses.Value as List<ObjectClass>;
+            cbb_CrrClass.Items.AddRange(classes.ToArray());
             if (cbb_CrrClass.Items.Count > 0)
                 cbb_CrrClass.SelectedIndex = 0;
 
@@ -233,9 +233,9 @@ namespace VelleRo
                         var doc = Json.ReadFromFile(json_path);
 
                         // A missing "ROIs" entry gives an empty list, so the image adds no counts.
-                        var _objROIs = JsonUtils.Read<List<ObjectROI>>(doc["ROIs"], BindingFlags.Instance | BindingFlags.Public) ?? new List<ObjectROI>();
+                        var rois = JsonUtils.Read<List<ObjectROI>>(doc["ROIs"], BindingFlags.Instance | BindingFlags.Public) ?? new List<ObjectROI>();
 
-                        foreach (var roi in _objROIs)
+                        foreach (var roi in rois)
                         {
                             if (!res.ContainsKey(roi.ClassName))
                                 res.Add(roi.ClassName, 0);
@@ -259,7 +259,7 @@ namespace VelleRo
                 {
                     var doc = Json.ReadFromFile(json_path);
 
-                    var _objROIs = JsonUtils.Read<List<ObjectROI>>(doc["ROIs"], BindingFlags.Instance | BindingFlags.Public) ?? new List<ObjectROI>();
+                    var rois = JsonUtils.Read<List<ObjectROI>>(doc["ROIs"], BindingFlags.Instance | BindingFlags.Public) ?? new List<ObjectROI>();
 
 
                     // Relative annotations are converted to pixel coordinates using the image size
@@ -267,11 +267,11 @@ namespace VelleRo
                     if (doc.Contains("ROIFormat") && doc["ROIFormat"].GetString("") == ROIFormat.Relative.ToString())
                     {
                         Size2i imgsz = JsonUtils.Read<Size2i>(doc["ImageSize"], BindingFlags.Instance | BindingFlags.Public);
-                        _objROIs = _objROIs.ConvertAll(x => x.ToAbsolute(imgsz));
+                        rois = rois.ConvertAll(x => x.ToAbsolute(imgsz));
                     }
                     // Only replaces the list when a JSON file exists. The caller clears the list
                     // beforehand, so an unannotated image starts empty.
-                    this._objROIs = _objROIs;
+                    _objROIs = rois;
                 }
             }
         }
@@ -647,7 +647,7 @@ namespace VelleRo
         {
             if (_crrPath == "")
                 return;
-            Utils.SaveAnnoation(_crrPath, _img, _objROIs);
+            Utils.SaveAnnotation(_crrPath, _img, _objROIs);
         }
         private void iv_KeyUp(object sender, KeyEventArgs e)
         {
@@ -1244,36 +1244,36 @@ namespace VelleRo
                 {
                     try
                     {
-                        var train = dir + "/datasets/";
-                        var train_img = train + "/images/train";
-                        var train_ann = train + "/labels/train";
-                        var val_img = train + "/images/val";
-                        var val_ann = train + "/labels/val";
+                        var datasets = dir + "/datasets/";
+                        var train_img = datasets + "/images/train";
+                        var train_ann = datasets + "/labels/train";
+                        var val_img = datasets + "/images/val";
+                        var val_ann = datasets + "/labels/val";
                         Directory.CreateDirectory(train_img);
                         Directory.CreateDirectory(train_ann);
                         Directory.CreateDirectory(val_img);
                         Directory.CreateDirectory(val_ann);
 
-                        var yml = new StringBuilder();
-                        yml.AppendLine("#AUTO GENERATED");
-                        yml.AppendLine("#training data locations");
-                        yml.AppendLine("path: ./datasets");
-                        yml.AppendLine("train: images/train");
-                        yml.AppendLine("val: images/val");
+                        var text = new StringBuilder();
+                        text.AppendLine("#AUTO GENERATED");
+                        text.AppendLine("#training data locations");
+                        text.AppendLine("path: ./datasets");
+                        text.AppendLine("train: images/train");
+                        text.AppendLine("val: images/val");
 
-                        yml.AppendLine("test: #optional");
-                        yml.AppendLine();
-                        yml.AppendLine("#class labels");
-                        yml.AppendLine("names:");
+                        text.AppendLine("test: #optional");
+                        text.AppendLine();
+                        text.AppendLine("#class labels");
+                        text.AppendLine("names:");
                         var classes = Global.Settings.ObjectClasses.Value as List<ObjectClass>;
                         for (var i = 0; i < classes.Count; i++)
                         {
-                            yml.AppendLine($"  {i}: {classes[i].Name.ToLower()}");
+                            text.AppendLine($"  {i}: {classes[i].Name.ToLower()}");
                         }
-                        File.WriteAllText(dir + "/dataset.yaml", yml.ToString());
+                        File.WriteAllText(dir + "/dataset.yaml", text.ToString());
 
-                        yml = new StringBuilder();
-                        yml.AppendLine("#AUTO GENERATED");
+                        text = new StringBuilder();
+                        text.AppendLine("#AUTO GENERATED");
 
                         // These index tables follow the enum order. The model size maps to
                         // n/s/m/l/x, and the export format maps to the weight-file suffix and the
@@ -1294,7 +1294,7 @@ namespace VelleRo
                         var hsv_s = (double)Global.Settings.HSV_S;
                         var hsv_v = (double)Global.Settings.HSV_V;
                         // Invariant, so that fractions keep their decimal point in any locale.
-                        yml.AppendLine(FormattableString.Invariant(
+                        text.AppendLine(FormattableString.Invariant(
                             $@"
 import os
 import torch
@@ -1316,11 +1316,11 @@ def train():
 if __name__ == '__main__':
     train()
 "));
-                        File.WriteAllText(dir + "/train.py", yml.ToString());
+                        File.WriteAllText(dir + "/train.py", text.ToString());
 
-                        yml = new StringBuilder();
-                        yml.AppendLine("#AUTO GENERATED");
-                        yml.AppendLine(
+                        text = new StringBuilder();
+                        text.AppendLine("#AUTO GENERATED");
+                        text.AppendLine(
                             $@"
 import torch
 from lotusapipy import run_yolov8_server
@@ -1330,7 +1330,7 @@ if has_cuda and torch.cuda.get_device_capability() < (3,7):
     print(""Warning: CUDA device capability < 3.7, using CPU instead"")
 run_yolov8_server(task_type = '{task_type}', model_file='best.pt', port={Global.Settings.ServerPort}, device='cuda' if has_cuda else 'cpu')
 ");
-                        File.WriteAllText(dir + "/run.py", yml.ToString());
+                        File.WriteAllText(dir + "/run.py", text.ToString());
 
 
 
@@ -1363,16 +1363,16 @@ run_yolov8_server(task_type = '{task_type}', model_file='best.pt', port={Global.
                                     // label path is still built from the full file name.
                                     img.Save(train_img + "/" + Path.GetFileNameWithoutExtension(img_file) + ".PNG");
                                     var json = Json.ReadFromFile(Utils.JsonAnnotationPath(img_file));
-                                    var _objROIs = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
-                                    Utils.ExportAnnoation(Utils.YOLOAnnotationPath(train_ann + "/" + Path.GetFileName(img_file)), _objROIs);
+                                    var rois = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
+                                    Utils.ExportAnnotation(Utils.YOLOAnnotationPath(train_ann + "/" + Path.GetFileName(img_file)), rois);
                                     total_train_cnt++;
                                 }
                                 else
                                 {
                                     img.Save(val_img + "/" + Path.GetFileNameWithoutExtension(img_file) + ".PNG");
                                     var json = Json.ReadFromFile(Utils.JsonAnnotationPath(img_file));
-                                    var _objROIs = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
-                                    Utils.ExportAnnoation(Utils.YOLOAnnotationPath(val_ann + "/" + Path.GetFileName(img_file)), _objROIs);
+                                    var rois = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
+                                    Utils.ExportAnnotation(Utils.YOLOAnnotationPath(val_ann + "/" + Path.GetFileName(img_file)), rois);
                                     total_val_cnt++;
                                 }
                                 trainCnt++;
@@ -1387,16 +1387,16 @@ run_yolov8_server(task_type = '{task_type}', model_file='best.pt', port={Global.
                                 {
                                     img.Save(train_img + "/" + Path.GetFileName(img_file));
                                     var json = Json.ReadFromFile(Utils.JsonAnnotationPath(img_file));
-                                    var _objROIs = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
-                                    Utils.ExportAnnoation(Utils.YOLOAnnotationPath(train_ann + "/" + Path.GetFileName(img_file)), _objROIs);
+                                    var rois = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
+                                    Utils.ExportAnnotation(Utils.YOLOAnnotationPath(train_ann + "/" + Path.GetFileName(img_file)), rois);
                                     total_train_cnt++;
                                 }
                                 else
                                 {
                                     img.Save(val_img + "/" + Path.GetFileName(img_file));
                                     var json = Json.ReadFromFile(Utils.JsonAnnotationPath(img_file));
-                                    var _objROIs = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
-                                    Utils.ExportAnnoation(Utils.YOLOAnnotationPath(val_ann + "/" + Path.GetFileName(img_file)), _objROIs);
+                                    var rois = JsonUtils.Read<List<ObjectROI>>(json["ROIs"], BindingFlags.Instance | BindingFlags.Public);
+                                    Utils.ExportAnnotation(Utils.YOLOAnnotationPath(val_ann + "/" + Path.GetFileName(img_file)), rois);
                                     total_val_cnt++;
                                 }
                                 trainCnt++;

@@ -21,7 +21,7 @@ namespace VelleRo
         /// Writes the labels beside the image as fractions of its size, so that the export, which
         /// has no image size, can write them as they are.
         /// </summary>
-        public static void SaveAnnoation(string imgPath, Image img, List<ObjectROI> rois)
+        public static void SaveAnnotation(string imgPath, Image img, List<ObjectROI> rois)
         {
             if (img == null || img.IsEmpty)
                 return;
@@ -38,7 +38,7 @@ namespace VelleRo
         /// Writes a YOLO label file from relative labels: one line per object of a configured
         /// class, its class index then the values of the export format.
         /// </summary>
-        public static void ExportAnnoation(string labelPath, List<ObjectROI> rois)
+        public static void ExportAnnotation(string labelPath, List<ObjectROI> rois)
         {
             var classes = (List<ObjectClass>)Global.Settings.ObjectClasses;
             var format = (ExportFormatEnum)Global.Settings.ExportFormat;
