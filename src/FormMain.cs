@@ -149,7 +149,7 @@ namespace VelleRo
             // setup export data format
             lbl_Output.Text = Global.Settings.ExportFormat.Value.ToString();
         }
-        void Settings_PropertyChangedEvent(object sender, LotusAPI.Settings.Property e)
+        void Settings_PropertyChangedEvent(object sender, Property e)
         {
             if (e.Name == Global.Settings.ObjectClasses.Name)
             {
@@ -383,14 +383,14 @@ namespace VelleRo
 
                 // A folder without config.json is given the current settings first, so its class
                 // list and formats start from them. Settings are then bound to that file.
-                if (!System.IO.File.Exists(dir + "/config.json"))
+                if (!File.Exists(dir + "/config.json"))
                 {
                     Json.WriteToFile(dir + "/config.json", Global.Settings.ToJson());
                 }
 
-                Global.Settings.Serializer = new LotusAPI.Settings.JsonSerializer(dir + "/config.json");
+                Global.Settings.Serializer = new JsonSerializer(dir + "/config.json");
                 SetupObjClassList();
-                _paths = System.IO.Directory.GetFiles(dir, Global.GetExt(Global.Settings.SourceExt));
+                _paths = Directory.GetFiles(dir, Global.GetExt(Global.Settings.SourceExt));
                 // Sorts numeric file names by their value padded to four digits, so "2" sorts as
                 // "0002" ahead of "10" as "0010". Names that are not integers sort by their full
                 // path. Numbers of five or more digits are not padded further and so compare as
@@ -890,7 +890,7 @@ namespace VelleRo
         {
             try
             {
-                if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                if (e.Button == MouseButtons.Left)
                 {
                     if (Global.IsYoloSeg || Global.IsYoloSegPose)
                     {
@@ -924,7 +924,7 @@ namespace VelleRo
                         }
                     }
                 }
-                else if (e.Button == System.Windows.Forms.MouseButtons.Middle)
+                else if (e.Button == MouseButtons.Middle)
                 {
                     if (Global.IsYoloSeg || Global.IsYoloSegPose)
                     {
@@ -964,7 +964,7 @@ namespace VelleRo
             {
                 if (Global.IsYoloSeg || Global.IsYoloSegPose)
                 {
-                    if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                    if (e.Button == MouseButtons.Left)
                     {
                         _p0 = e.LocationF;
                         // Ctrl+press picks the nearest vertex within 6 px. It checks the selected
@@ -1051,7 +1051,7 @@ namespace VelleRo
                     // end, so each move adds only its own increment.
                     float dx = e.LocationF.X - _p0.X;
                     float dy = e.LocationF.Y - _p0.Y;
-                    if (e.Button == System.Windows.Forms.MouseButtons.Left)
+                    if (e.Button == MouseButtons.Left)
                     {
                         if (_mouse_mode == MouseMode.DRAG_SELECTED_CONTOUR_POINT)
                         {
@@ -1412,7 +1412,7 @@ run_yolov8_server(task_type = '{task_type}', model_file='best.pt', port={Global.
                 // error inside the work is logged, and this message still reports whatever was
                 // counted up to that point.
                 DialogUtils.ShowInfoMsg($"Export done!\nTotal train item: {total_train_cnt}\nTotal eval item: {total_val_cnt}");
-                System.Diagnostics.Process.Start("explorer.exe", dir);
+                Process.Start("explorer.exe", dir);
             }
             catch (Exception err)
             {
@@ -1424,7 +1424,7 @@ run_yolov8_server(task_type = '{task_type}', model_file='best.pt', port={Global.
 
         private void hotkeyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            LotusAPI.Controls.Dialogs.FormHelpView.Show("", @"Hotkey
+            FormHelpView.Show("", @"Hotkey
 -----
 1-9: Select class
 Ctrl+[1-9]: Set class to selected ROI
